@@ -1,0 +1,52 @@
+using ZENVOVIK;
+using UnityEngine;
+
+namespace ZENVOVIK
+{
+	public class StoryMission_100 : GenericMission 
+	{
+		/// <summary>
+		/// Seconds before the mission finishes itself; about 240 frames at 60 frames per second.
+		/// </summary>
+		float counterBeforeRealFinish = 4f;
+
+		public StoryMission_100() 
+		{
+		}
+
+		protected override void LoadSpecifics()
+		{
+			descriptionText = "Welcome to Deserted San Andreas..";
+			descriptionText += "\n";
+			descriptionText += "ISIS head is in region";
+			descriptionText += "\n";
+			descriptionText += "Your mission is to find him and";
+			descriptionText += "\n";
+			descriptionText += "just finish him.. Good Luck.. ";
+			descriptionText += "\n";
+			descriptionText += "\n";
+			descriptionText += "Hard land, a lot of things to";
+			descriptionText += "\n";
+			descriptionText += "discover, a lot of things";
+			descriptionText += "\n";
+			descriptionText += "to kill us...";
+		}
+
+		public override void Reset()
+		{
+			this.counterBeforeRealFinish = 0;
+		}
+
+		protected override void DoWorkingThings()
+		{
+			// Checked before subtracting, so after Reset, which zeroes the counter, Finish runs on
+			// the next call.
+			if (this.counterBeforeRealFinish <= 0)
+			{
+				this.Finish();
+			}
+			
+			this.counterBeforeRealFinish -= Time.deltaTime;
+		}
+	}
+}
