@@ -218,11 +218,11 @@ namespace ZENVOVIK
 
                         float fDistance = 25f;
 
-                        // Within 25 units the marker stays at its current x and z, and only its
-                        // height is set to 400.
+                        // Within 25 units the marker stands over the mission's spot, at height
+                        // 400.
                         if (Vector3.Distance(transform.position, m_mainCharacter.position) < fDistance)
                         {
-                            Vector3 m_pos = indicator.transform.position;
+                            Vector3 m_pos = transform.position;
                             m_pos.y = 400f;
                             indicator.transform.position = m_pos;
                         }
