@@ -14,7 +14,6 @@ namespace Example
     public class Scene
     {
         public MissionManager missionManager;
-        public MiniMap miniMap;
         public Camera miniMapCamera;
         public InGameHudManagerExtended hud;
         public CharacterManager characterManager;
@@ -46,12 +45,12 @@ namespace Example
             s.hud = Add<InGameHudManagerExtended>("InGameHudManagerExtended", Vector3.zero);
             Add<Follow_UI>("Follow_UI", Vector3.zero);
 
-            s.miniMap = Add<MiniMap>("MiniMap", Vector3.zero);
+            var miniMap = Add<MiniMap>("MiniMap", Vector3.zero);
             s.miniMapCamera = Add<Camera>("MiniMapCamera", new Vector3(0f, 500f, 0f));
-            s.miniMapCamera.transform.parent = s.miniMap.transform;
-            s.miniMap.GenericMiniMapArrowWithFogPrefab = Add<Renderer>("PlayerArrowPrefab", Vector3.zero).gameObject;
-            s.miniMap.GenericMiniMapArrowForEnemiesPrefab = Add<Renderer>("EnemyArrowPrefab", Vector3.zero).gameObject;
-            s.miniMap.GenericMiniMapPlaceIndicatorPrefab = Add<Renderer>("PlaceIndicatorPrefab", Vector3.zero).gameObject;
+            s.miniMapCamera.transform.parent = miniMap.transform;
+            miniMap.GenericMiniMapArrowWithFogPrefab = Add<Renderer>("PlayerArrowPrefab", Vector3.zero).gameObject;
+            miniMap.GenericMiniMapArrowForEnemiesPrefab = Add<Renderer>("EnemyArrowPrefab", Vector3.zero).gameObject;
+            miniMap.GenericMiniMapPlaceIndicatorPrefab = Add<Renderer>("PlaceIndicatorPrefab", Vector3.zero).gameObject;
 
             // Missions come before the MissionManager, so each runs its first Update while still
             // not offered and parks its marker.

@@ -50,8 +50,6 @@ public class JobTests
 
     static int Cash => ConfigSaver.CONFIG_SAVER.parameters.actualTotalCash;
 
-    static Collider NewCollider(string name) => new GameObject(name).AddComponent<Collider>();
-
     [Fact]
     public void MissionOffer_OnlyTheLowestToDoWithLetteredMarkers()
     {
@@ -84,7 +82,7 @@ public class JobTests
     public void Start_NothingForAnotherObjectOrAMissionNotOffered()
     {
         var s = NewScene();
-        EngineHost.Trigger(s.missions[1].GetComponent<Collider>(), NewCollider("Stranger"));
+        EngineHost.Trigger(s.missions[1].GetComponent<Collider>(), new GameObject("Stranger").AddComponent<Collider>());
         EngineHost.Trigger(s.missions[2].GetComponent<Collider>(), s.playerCollider);
         Step();
         Assert.Equal(State.inactive, s.missions[1].state);
