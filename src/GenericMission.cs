@@ -262,7 +262,7 @@ namespace ZENVOVIK
             }
             else
             {
-                if (indicator.transform.position != BasicDefines.TOO_FAR_POSITION)
+                if (indicator && indicator.transform.position != BasicDefines.TOO_FAR_POSITION)
                 {
                     GetComponent<Renderer>().enabled = false;
                     GetComponent<Collider>().enabled = false;

@@ -311,6 +311,12 @@ public class JobTests
         Assert.False(hidden.GetComponent<Renderer>().enabled || hidden.GetComponent<Collider>().enabled);
         Enter(s, s.missions[1]);
         Assert.Equal(BasicDefines.TOO_FAR_POSITION, marker.position);
+
+        // A mission that the manager never gave a marker still runs its states.
+        var unmarked = new GameObject("Unmarked").AddComponent<GenericSimpleStoryMission>();
+        unmarked.state = State.initialising;
+        Step();
+        Assert.Equal(State.showingContract, unmarked.state);
     }
 
     [Fact]
