@@ -34,13 +34,12 @@ namespace ZENVOVIK
 
 		public override void Reset()
 		{
-			this.counterBeforeRealFinish = 0;
+			this.counterBeforeRealFinish = 4f;
 		}
 
 		protected override void DoWorkingThings()
 		{
-			// Checked before subtracting, so after Reset, which zeroes the counter, Finish runs on
-			// the next call.
+			// Checked before subtracting, so Finish runs on the first call after the 4 seconds.
 			if (this.counterBeforeRealFinish <= 0)
 			{
 				this.Finish();

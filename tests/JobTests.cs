@@ -93,7 +93,7 @@ public class JobTests
     public void FinishAndPay_BannersThenCashAndSave()
     {
         var s = NewScene();
-        var m = Accepted(s, OfferFrom(s, 100));
+        var m = Accepted(s, OfferFrom(s, 103));
         Step(20);
         Assert.False(Drew("MISSION COMPLETED!"));
         Step(2);
@@ -119,7 +119,7 @@ public class JobTests
     public void FinishAndPay_SuperSimpleMissionPaysSilentlyOnTheNextFrames()
     {
         var s = NewScene();
-        var m = OfferFrom(s, 100);
+        var m = OfferFrom(s, 103);
         m.superSimpleMission = true;
         Accepted(s, m);
         Step(2);
