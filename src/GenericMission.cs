@@ -147,7 +147,7 @@ namespace ZENVOVIK
 
         public void LoadIndicator(GameObject indicatorPrefab)
         {
-            indicator = (GameObject)Instantiate(indicatorPrefab);
+            indicator = Instantiate(indicatorPrefab);
 
             GameObject m_indicatorsContainer = BasicFunctions.CreateContainerIfNotExists("_MISSIONS_INDICATORS");
             indicator.transform.parent = m_indicatorsContainer.transform;

@@ -33,7 +33,7 @@ namespace ZENVOVIK
                 // Created on the first frame a character manager exists, then reused.
                 if (playerIndicator == null)
                 {
-                    playerIndicator = (GameObject)Instantiate(GenericMiniMapArrowWithFogPrefab);
+                    playerIndicator = Instantiate(GenericMiniMapArrowWithFogPrefab);
 
                     GameObject m_playerIndicatorsContainer = BasicFunctions.CreateContainerIfNotExists("_MAIN_PLAYER_INDICATORS");
                     playerIndicator.transform.parent = m_playerIndicatorsContainer.transform;

@@ -37,7 +37,7 @@ namespace ZENVOVIK
             ConfigSaver.LoadIfNotExists();
 
             // Sorting by index makes the lowest-index unfinished mission the one offered first.
-            missionList = (FindObjectsOfType(typeof(GenericMission)) as GenericMission[]).ToList().OrderBy(x => x.index).ToList();
+            missionList = FindObjectsOfType<GenericMission>().OrderBy(x => x.index).ToList();
 
             for (int i = 0; i < missionList.Count; ++i)
             {

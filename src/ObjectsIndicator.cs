@@ -23,15 +23,14 @@ namespace ZENVOVIK
 					switch(indicatorType)
 					{
 						case cIndicatorType.character:
-							objectIndicator = Instantiate(MiniMap.MINI_MAP.GenericMiniMapArrowForEnemiesPrefab) as GameObject;
+							objectIndicator = Instantiate(MiniMap.MINI_MAP.GenericMiniMapArrowForEnemiesPrefab);
 						break;
 						case cIndicatorType.place:
-							objectIndicator = Instantiate(MiniMap.MINI_MAP.GenericMiniMapPlaceIndicatorPrefab) as GameObject;
+							objectIndicator = Instantiate(MiniMap.MINI_MAP.GenericMiniMapPlaceIndicatorPrefab);
 						break;
 					}
 
-					GameObject temp = BasicFunctions.CreateContainerIfNotExists("_AI_INDICATORS");
-					objectIndicator.transform.parent = temp.transform;
+					objectIndicator.transform.parent = BasicFunctions.CreateContainerIfNotExists("_AI_INDICATORS").transform;
 
 					objectIndicator.GetComponent<Renderer>().material.color = Color.green;
 				}

@@ -361,7 +361,7 @@ public class JobTests
     {
         var s = NewScene();
         var m = (GenericAvoidPoliceMission)Accepted(s, s.missions[1]);
-        var marker = Object.FindObjectsOfType(typeof(AIMiniMapIndicator)).Cast<AIMiniMapIndicator>().First(a => a.linkedCharacter == m.enemyList[0]).transform;
+        var marker = Object.FindObjectsOfType<AIMiniMapIndicator>().First(a => a.linkedCharacter == m.enemyList[0]).transform;
         marker.position = Vector3.zero;
         Step();
         Assert.Equal(Vector3.zero, marker.position);
