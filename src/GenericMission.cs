@@ -234,9 +234,6 @@ namespace ZENVOVIK
                             Vector3 m_diff = (transform.position - m_mainCharacter.position).normalized;
                             Vector3 m_iconPosition = m_mainCharacter.position + fDistance * m_diff;
 
-                            m_iconPosition.y = transform.position.y;
-                            // The height of 400 replaces the line above; only this value takes
-                            // effect.
                             m_iconPosition.y = 400;
                             indicator.transform.position = m_iconPosition;
                         }

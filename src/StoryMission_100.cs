@@ -34,18 +34,18 @@ namespace ZENVOVIK
 
 		public override void Reset()
 		{
-			this.counterBeforeRealFinish = 4f;
+			counterBeforeRealFinish = 4f;
 		}
 
 		protected override void DoWorkingThings()
 		{
 			// Checked before subtracting, so Finish runs on the first call after the 4 seconds.
-			if (this.counterBeforeRealFinish <= 0)
+			if (counterBeforeRealFinish <= 0)
 			{
-				this.Finish();
+				Finish();
 			}
 			
-			this.counterBeforeRealFinish -= Time.deltaTime;
+			counterBeforeRealFinish -= Time.deltaTime;
 		}
 	}
 }
