@@ -10,7 +10,7 @@ using State = ZENVOVIK.GenericMission.cState;
 // The scripts keep their managers in static fields, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of shared/JOBS.md, through the example's scene, then the branches they rest on.</summary>
+/// <summary>One test for each job the scripts offer, through the example's scene, then the branches they rest on.</summary>
 public class JobTests
 {
     readonly string folder = Directory.CreateTempSubdirectory().FullName;
